@@ -10,14 +10,19 @@ namespace CorrectPathEnvironment
     {
         public static string GetEnvironmentVariable(string variable, EnvironmentVariableTarget target)
         {
-            string file = Path.Combine(System.Environment.GetEnvironmentVariable("MACHINE_ENVIRONMENT"), variable.ToLowerInvariant());
+            string file = FileOf(variable);
             return File.Exists(file) ? File.ReadAllText(file) : null;
         }
 
         public static void SetEnvironmentVariable(string variable, string value, EnvironmentVariableTarget target)
         {
-            string file = Path.Combine(System.Environment.GetEnvironmentVariable("MACHINE_ENVIRONMENT"), variable.ToLowerInvariant());
-            File.WriteAllText(file, value);
+            File.WriteAllText(FileOf(variable), value);
+        }
+
+        // the file that keeps a machine variable
+        static string FileOf(string variable)
+        {
+            return Path.Combine(System.Environment.GetEnvironmentVariable("MACHINE_ENVIRONMENT"), variable.ToLowerInvariant());
         }
     }
 }
