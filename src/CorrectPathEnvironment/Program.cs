@@ -8,7 +8,7 @@ namespace CorrectPathEnvironment
         {
             // add Asis1v11\Bin; Asis1v11\Bin\CrDlls Asis1v11\Bin\RwDlls to the front of the path variable in the Machine Target
             try
-            {   // add Asis1v11\Bin; Asis1v11\Bin\CrDlls Asis1v11\Bin\RwDlls to the front of the path variable in the Machine Target
+            {
 
                 string front = "\\Asis1v11\\Bin;";
                 bool frontHit = false;
